@@ -105,7 +105,12 @@ namespace IceControls
                             }
                         }
                     }
-                    this.imageList1.Images[this.imageList1.Images.IndexOfKey("DEFAULT")] = value;
+                    // The list may have been cleared above, so the image is added again; null leaves it removed.
+                    this.imageList1.Images.RemoveByKey("DEFAULT");
+                    if (value != null)
+                    {
+                        this.imageList1.Images.Add("DEFAULT", value);
+                    }
 
                 }
                 else if (value != null)
@@ -143,9 +148,9 @@ namespace IceControls
                 // Assigning null to an absent key adds nothing, but the image is still refreshed.
                 if (this.imageList1.Images.IndexOfKey("CHECK") >= 0)
                 {
-                    this.imageList1.Images[this.imageList1.Images.IndexOfKey("CHECK")] = value;
+                    this.imageList1.Images.RemoveByKey("CHECK");
                 }
-                else if (value != null)
+                if (value != null)
                 {
                     this.imageList1.Images.Add("CHECK", value);
                 }
@@ -160,9 +165,9 @@ namespace IceControls
             {
                 if (this.imageList1.Images.IndexOfKey("DIS") >= 0)
                 {
-                    this.imageList1.Images[this.imageList1.Images.IndexOfKey("DIS")] = value;
+                    this.imageList1.Images.RemoveByKey("DIS");
                 }
-                else if (value != null)
+                if (value != null)
                 {
                     this.imageList1.Images.Add("DIS", value);
                 }
