@@ -13,6 +13,9 @@ namespace IceControls
         void update_Image()
         {
 
+            // Each image getter returns a new copy from imageList1, so the copy shown until now is
+            // released once it is replaced.
+            System.Drawing.Image shown = this.imgMain.Image;
             // The disabled image is used only when one is set; otherwise a disabled control keeps
             // its normal or checked image.
             if (!this.Enabled && this.imgDisabled != null)
@@ -26,6 +29,10 @@ namespace IceControls
             else
             {
                 this.imgMain.Image = this.imgChecked;
+            }
+            if (shown != null)
+            {
+                shown.Dispose();
             }
 
             // Forcing a repaint is skipped in the designer.
