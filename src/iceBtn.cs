@@ -18,7 +18,7 @@ namespace IceControls
             System.Drawing.Image shown = this.imgMain.Image;
             // The disabled image is used only when one is set; otherwise a disabled control keeps
             // its normal or checked image.
-            if (!this.Enabled && this.imgDisabled != null)
+            if (!this.Enabled && this.imageList1.Images.IndexOfKey("DIS") >= 0)
             {
                 this.imgMain.Image = this.imgDisabled;
             }
