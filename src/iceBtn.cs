@@ -102,14 +102,12 @@ namespace IceControls
                 {
                     if (value != null)
                     {
+                        // The list's ImageSize is matched to the default image. In Windows
+                        // Forms, changing ImageSize clears the list, so any checked or
+                        // disabled image added earlier is lost; set imgDefault first.
+                        if ((this.imageList1.ImageSize.Width != value.Size.Width) || (this.imageList1.ImageSize.Height != value.Size.Height))
                         {
-                            // The list's ImageSize is matched to the default image. In Windows
-                            // Forms, changing ImageSize clears the list, so any checked or
-                            // disabled image added earlier is lost; set imgDefault first.
-                            if ((this.imageList1.ImageSize.Width != value.Size.Width) || (this.imageList1.ImageSize.Height != value.Size.Height))
-                            {
-                                this.imageList1.ImageSize = value.Size;
-                            }
+                            this.imageList1.ImageSize = value.Size;
                         }
                     }
                     // The list may have been cleared above, so the image is added again; null leaves it removed.
@@ -122,11 +120,9 @@ namespace IceControls
                 }
                 else if (value != null)
                 {
+                    if ((this.imageList1.ImageSize.Width != value.Size.Width) || (this.imageList1.ImageSize.Height != value.Size.Height))
                     {
-                        if ((this.imageList1.ImageSize.Width != value.Size.Width) || (this.imageList1.ImageSize.Height != value.Size.Height))
-                        {
-                            this.imageList1.ImageSize = value.Size;
-                        }
+                        this.imageList1.ImageSize = value.Size;
                     }
                     this.imageList1.Images.Add("DEFAULT", value);
 
