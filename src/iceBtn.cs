@@ -62,7 +62,7 @@ namespace IceControls
             {
                 // Returning early on an equal value stops the recursive uncheck from re-entering
                 // and stops duplicate CheckedChanged events.
-                if ((this._checked == value))
+                if (this._checked == value)
                 {
                     return;
                 }
